@@ -1,0 +1,7 @@
+namespace Dralazo.Authentication
+{
+    public interface CredentialsValidator
+    {
+        bool AreCredentialsValid(SecurableReference securableReference, string password);
+    }
+}

@@ -1,0 +1,10 @@
+namespace Dralazo.Sessions
+{
+    public class InvalidSessionContext : SessionContext
+    {
+        public bool IsSessionValid()
+        {
+            return false;
+        }
+    }
+}

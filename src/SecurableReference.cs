@@ -1,0 +1,6 @@
+namespace Dralazo.Authentication
+{
+    public interface SecurableReference
+    {
+    }
+}

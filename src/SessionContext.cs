@@ -1,0 +1,7 @@
+namespace Dralazo.Sessions
+{
+    public interface SessionContext
+    {
+        bool IsSessionValid();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Dralazo.Sessions
+{
+    public interface SessionContextGetter
+    {
+        SessionContext Get(string token);
+    }
+}

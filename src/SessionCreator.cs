@@ -1,0 +1,7 @@
+namespace Dralazo.Sessions
+{
+    public interface SessionCreator
+    {
+        void CreateSession(SessionCreatorCallback sessionCreatorCallback);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Dralazo.Sessions
+{
+    public interface SessionCreatorCallback
+    {
+        void SessionCreated(int id, string token);
+    }
+}
