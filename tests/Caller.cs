@@ -1,0 +1,31 @@
+using System.IO;
+using System.Web;
+using Dralazo.Authentication;
+using Dralazo.Sessions;
+
+namespace Dralazo.Mvc.Security.Tests
+{
+    // A web app's parts: the user with password "secret", tokens "token1"…, the valid session of "valid".
+    public class Caller : CredentialsValidator, SecurableReference, SessionCreator, SessionContextGetter, SessionContext
+    {
+        public int SessionsCreated;
+
+        public bool AreCredentialsValid(SecurableReference securableReference, string password) =>
+            securableReference == this && password == "secret";
+
+        public void CreateSession(SessionCreatorCallback sessionCreatorCallback) =>
+            sessionCreatorCallback.SessionCreated(++SessionsCreated, "token" + SessionsCreated);
+
+        public SessionContext Get(string token) => token == "valid" ? this : (SessionContext) new InvalidSessionContext();
+
+        public bool IsSessionValid() => true;
+
+        public static HttpContext HttpContext(string stcToken)
+        {
+            var httpContext = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(new StringWriter()));
+            if (stcToken != null)
+                httpContext.Request.Cookies.Add(new HttpCookie("STC", stcToken));
+            return httpContext;
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System.Web;
+using Xunit;
+
+namespace Dralazo.Mvc.Security.Tests
+{
+    public class CredentialLoginTests
+    {
+        private readonly Caller _caller = new Caller();
+        private readonly HttpResponse _response = Caller.HttpContext(null).Response;
+
+        private void Login(string password)
+        {
+            new CredentialLogin(_caller, _caller).Login(_caller, password, new HttpResponseWrapper(_response));
+        }
+
+        [Fact]
+        public void AcceptedCredentialsPutTheTokenIntoAnHttpOnlyStcCookie()
+        {
+            Login("secret");
+
+            Assert.Equal("token1", _response.Cookies["STC"].Value);
+            Assert.True(_response.Cookies["STC"].HttpOnly);
+        }
+
+        [Fact]
+        public void RejectedCredentialsThrowAndCreateNoSessionAndNoCookie()
+        {
+            Assert.Throws<LoginFailedException>(() => Login("wrong"));
+
+            Assert.Equal(0, _caller.SessionsCreated);
+            Assert.Empty(_response.Cookies);
+        }
+    }
+}
