@@ -5,7 +5,6 @@ using Dralazo.Sessions;
 
 namespace Dralazo.Mvc.Security.Tests
 {
-    // A web app's parts: the user with password "secret", tokens "token1"…, the valid session of "valid".
     public class Caller : CredentialsValidator, SecurableReference, SessionCreator, SessionContextGetter, SessionContext
     {
         public int SessionsCreated;
@@ -14,15 +13,15 @@ namespace Dralazo.Mvc.Security.Tests
             securableReference == this && password == "secret";
 
         public void CreateSession(SessionCreatorCallback sessionCreatorCallback) =>
-            sessionCreatorCallback.SessionCreated(++SessionsCreated, "token" + SessionsCreated);
+            sessionCreatorCallback.SessionCreated(++SessionsCreated, "valid");
 
         public SessionContext Get(string token) => token == "valid" ? this : (SessionContext) new InvalidSessionContext();
 
         public bool IsSessionValid() => true;
 
-        public static HttpContext HttpContext(string stcToken)
+        public static HttpContextBase HttpContext(string stcToken)
         {
-            var httpContext = new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(new StringWriter()));
+            var httpContext = new HttpContextWrapper(new HttpContext(new HttpRequest("", "http://localhost/", ""), new HttpResponse(new StringWriter())));
             if (stcToken != null)
                 httpContext.Request.Cookies.Add(new HttpCookie("STC", stcToken));
             return httpContext;

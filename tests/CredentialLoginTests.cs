@@ -6,11 +6,11 @@ namespace Dralazo.Mvc.Security.Tests
     public class CredentialLoginTests
     {
         private readonly Caller _caller = new Caller();
-        private readonly HttpResponse _response = Caller.HttpContext(null).Response;
+        private readonly HttpResponseBase _response = Caller.HttpContext(null).Response;
 
         private void Login(string password)
         {
-            new CredentialLogin(_caller, _caller).Login(_caller, password, new HttpResponseWrapper(_response));
+            new CredentialLogin(_caller, _caller).Login(_caller, password, _response);
         }
 
         [Fact]
@@ -18,7 +18,7 @@ namespace Dralazo.Mvc.Security.Tests
         {
             Login("secret");
 
-            Assert.Equal("token1", _response.Cookies["STC"].Value);
+            Assert.Equal("valid", _response.Cookies["STC"].Value);
             Assert.True(_response.Cookies["STC"].HttpOnly);
         }
 

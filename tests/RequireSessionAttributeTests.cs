@@ -1,4 +1,3 @@
-using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
 using Xunit;
@@ -28,7 +27,7 @@ namespace Dralazo.Mvc.Security.Tests
         private static int Invoke(Controller controller, string action, string stcToken)
         {
             var httpContext = Caller.HttpContext(stcToken);
-            controller.ActionInvoker.InvokeAction(new ControllerContext(new HttpContextWrapper(httpContext), new RouteData(), controller), action);
+            controller.ActionInvoker.InvokeAction(new ControllerContext(httpContext, new RouteData(), controller), action);
             return httpContext.Response.StatusCode;
         }
 

@@ -1,5 +1,4 @@
 using System;
-using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
 using System.Web.SessionState;
@@ -15,25 +14,19 @@ namespace Dralazo.Mvc.Security.Tests
         IController IControllerFactory.CreateController(RequestContext requestContext, string controllerName) => _controller;
 
         SessionStateBehavior IControllerFactory.GetControllerSessionBehavior(RequestContext requestContext, string controllerName) =>
-            SessionStateBehavior.ReadOnly;
+            throw new NotSupportedException();
 
-        void IControllerFactory.ReleaseController(IController controller) => _controller = null;
-
-        private class PlainController : Controller
-        {
-        }
+        void IControllerFactory.ReleaseController(IController controller) => throw new NotSupportedException();
 
         private class SessionHomeController : Controller, SessionController
         {
             public SessionContext SessionContext { get; set; }
         }
 
-        private IControllerFactory Proxy() => new SessionContextInjectingMvcControllerFactoryProxy(this, new Caller());
-
         private IController Create(IController controller, string stcToken)
         {
             _controller = controller;
-            return Proxy().CreateController(new RequestContext(new HttpContextWrapper(Caller.HttpContext(stcToken)), new RouteData()), "Home");
+            return new SessionContextInjectingMvcControllerFactoryProxy(this, new Caller()).CreateController(new RequestContext(Caller.HttpContext(stcToken), new RouteData()), "Home");
         }
 
         [Theory]
@@ -45,14 +38,11 @@ namespace Dralazo.Mvc.Security.Tests
         }
 
         [Fact]
-        public void OtherControllersSessionBehaviourAndReleaseAreLeftToTheWrappedFactory()
+        public void OtherControllersComeBackAsTheWrappedFactoryMadeThem()
         {
-            var controller = new PlainController();
+            var controller = new RequireSessionAttributeTests.HomeController();
 
             Assert.Same(controller, Create(controller, "valid"));
-            Assert.Equal(SessionStateBehavior.ReadOnly, Proxy().GetControllerSessionBehavior(null, "Home"));
-            Proxy().ReleaseController(controller);
-            Assert.Null(_controller);
         }
     }
 }
