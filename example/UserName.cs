@@ -1,0 +1,9 @@
+using Dralazo.Authentication;
+
+namespace Example
+{
+    public class UserName : SecurableReference
+    {
+        public string Name;
+    }
+}
