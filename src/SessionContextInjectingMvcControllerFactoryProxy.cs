@@ -58,7 +58,7 @@ namespace Dralazo.Mvc.Security
         private SessionContext GetSessionContext(HttpCookie stcCookie)
         {
             // A missing "STC" cookie yields an InvalidSessionContext rather than null.
-            var sessionContext = (SessionContext) new InvalidSessionContext();
+            SessionContext sessionContext = new InvalidSessionContext();
             if (stcCookie != null)
                 sessionContext = _sessionContextGetter.Get(stcCookie.Value);
             return sessionContext;
