@@ -25,7 +25,6 @@ namespace Dralazo.Mvc.Security
                 throw new LoginFailedException();
 
             _sessionCreator.CreateSession(new StcCookieCreatorSessionCallback(httpResponse));
-            
         }
 
         /// <summary>

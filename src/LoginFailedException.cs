@@ -7,7 +7,7 @@ namespace Dralazo.Mvc.Security
     /// </summary>
     public class LoginFailedException : Exception
     {
-        public LoginFailedException() 
+        public LoginFailedException()
         {
         }
     }
